@@ -62,11 +62,11 @@ public class PlayAudio_StoryTime : MonoBehaviour
         StartCoroutine (FullAudioPlaying());
         StoryTimeAudio.clip = StoryTime;
         StoryTimeAudio.Play();
-        }else if(Time.timeScale==0 && StoryTimeAudio.clip.name == StoryTime.name){
+        }else if(Time.timeScale==0 && StoryTimeAudio.clip?.name == StoryTime.name){
             Time.timeScale=1;
             StoryTimeAudio.clip = StoryTime;
             StoryTimeAudio.Play();
-        }else if(Time.timeScale==0 && StoryTimeAudio.clip.name != StoryTime.name){
+        }else if(Time.timeScale==0 && StoryTimeAudio.clip?.name != StoryTime.name){
             Time.timeScale=1;
             StopAllCoroutines();
             StopStoryTime();
@@ -78,6 +78,7 @@ public class PlayAudio_StoryTime : MonoBehaviour
     //停止語音功能
     public void StopPlay()
     {
+        Time.timeScale=1;
         StopAllCoroutines();
         StopStoryTime();
         StoryTimeAudio.Stop();

@@ -58,11 +58,11 @@ public class PlayAudio_Vocabulary : MonoBehaviour
         StartCoroutine (FullAudioPlaying());
         FlashCardAudio.clip = FlashCard;
         FlashCardAudio.Play();
-        }else if(Time.timeScale==0 && FlashCardAudio.clip.name == FlashCard.name){
+        }else if(Time.timeScale==0 && FlashCardAudio.clip?.name == FlashCard.name){
             Time.timeScale=1;
             FlashCardAudio.clip = FlashCard;
             FlashCardAudio.Play();
-        }else if(Time.timeScale==0 && FlashCardAudio.clip.name != FlashCard.name){
+        }else if(Time.timeScale==0 && FlashCardAudio.clip?.name != FlashCard.name){
             Time.timeScale=1;
             StopAllCoroutines();
             StopFlashCard();
@@ -74,6 +74,7 @@ public class PlayAudio_Vocabulary : MonoBehaviour
     //停止語音功能
     public void StopPlay()
     {
+        Time.timeScale=1;
         StopAllCoroutines();
         StopFlashCard();
         FlashCardAudio.Stop();

@@ -116,10 +116,12 @@ public class JobTests
     [Fact]
     public void FlashCardsLightForTheirWordsAndFullPlayPausesAndResumes()
     {
-        var output = Run("click Unit3", "click Card1", "show Card1", "wait 1.1", "show Card1",
+        var output = Run("click Unit3", "click StopButton", "click PlayButton", "click StopButton", "click ResetButton",
+            "click PlayButton", "wait 0.6", "show Card1", "click ResetButton", "click Card1", "show Card1", "wait 1.1", "show Card1",
             "click PlayButton", "wait 0.6", "show Card1", "show Card2", "click StopButton", "wait 5", "show Card1",
             "click PlayButton", "wait 1", "show Card1", "show Card2", "click ResetButton", "show Card2");
-        InOrder(output, "Audio playing apple", "Card1 " + Blue, "Card1 " + Yellow,
+        InOrder(output, "Audio paused ", "Audio playing FlashCard", "Audio paused FlashCard", "Audio stopped FlashCard",
+            "Audio playing FlashCard", "Card1 " + Blue, "Audio stopped FlashCard", "Audio playing apple", "Card1 " + Blue, "Card1 " + Yellow,
             "Audio playing FlashCard", "Card1 " + Blue, "Card2 " + Yellow, "Audio paused FlashCard", "Card1 " + Blue,
             "Audio playing FlashCard", "Card1 " + Yellow, "Card2 " + Blue, "Audio stopped FlashCard", "Card2 " + Yellow);
     }
@@ -128,14 +130,18 @@ public class JobTests
     public void StoryHighlightsEachSentenceAndFullPlayRestartsAfterAnotherPagesPause()
     {
         const string red = "color #FF0000FF Underline", black = "color #000000FF Normal";
-        var output = Run("click Unit3", "click PlayButton", "click StopButton", "click StoryToggle",
+        var output = Run("click Unit3", "click StoryToggle", "click Story/StopButton", "click Story/PlayButton", "click Story/ResetButton",
+            "click VocabularyToggle", "click PlayButton", "click StopButton", "click StoryToggle",
             "click Story/PlayButton", "wait 1.5", "show Story/Sentence1/Text", "click Story/StopButton", "wait 5",
             "click Story/PlayButton", "wait 2", "show Story/Sentence1/Text", "show Story/Sentence2/Text",
             "click Story/ResetButton", "show Story/Sentence2/Text", "click Story/Sentence3", "show Story/Sentence3/Text",
-            "wait 1.6", "show Story/Sentence3/Text");
-        InOrder(output, "Audio playing StoryTime", "Text text \"Tom has a red ball.\" " + red, "Audio paused StoryTime",
+            "wait 1.6", "show Story/Sentence3/Text", "click Story/PlayButton", "click Story/StopButton", "click Story/ResetButton",
+            "click Story/PlayButton", "wait 1.5", "show Story/Sentence1/Text");
+        InOrder(output, "Audio paused ", "Audio playing StoryTime", "Audio stopped StoryTime", "Audio playing FlashCard",
+            "Audio playing StoryTime", "Text text \"Tom has a red ball.\" " + red, "Audio paused StoryTime",
             "Audio playing StoryTime", "Tom has a red ball.\" " + black, "Text text \"He throws it to his dog.\" " + red,
-            "Audio stopped StoryTime", "dog.\" " + black, "Audio playing They are happy.", "happy.\" " + red, "happy.\" " + black);
+            "Audio stopped StoryTime", "dog.\" " + black, "Audio playing They are happy.", "happy.\" " + red, "happy.\" " + black,
+            "Audio paused StoryTime", "Audio stopped StoryTime", "Audio playing StoryTime", "ball.\" " + red);
     }
 
     [Fact]
