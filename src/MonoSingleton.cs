@@ -22,7 +22,7 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoBehaviour
     private void Awake()
     {
         // Only a copy created after the instance was cached destroys itself.
-        if(instance!=null)
+        if(instance!=null && instance!=this)
         {
             Destroy(gameObject);
         }
