@@ -42,9 +42,9 @@ public class PlayAudio_Vocabulary : MonoBehaviour
     void StopFlashCard()
     {
         // Resets every card to yellow.
-        foreach (GameObject SentenceObj in Vocabulary)
+        foreach (GameObject CardObj in Vocabulary)
         {
-            SentenceObj.GetComponent<Image>().color = yellow;
+            CardObj.GetComponent<Image>().color = yellow;
         }
     }
 
